@@ -40,12 +40,8 @@ namespace EnterpriseCodeGeneration.Example.Repositories {
         /// and description.
         /// </summary>
         public int UserHistoryInsert(UserHistory obj) {
-            Guid guid = obj.Guid;
-            var userId = obj.UserId;
-            string description = obj.Description;
-
             // Delegates to the value overload so both insert paths reach the context the same way.
-            return UserHistoryInsert(guid, userId, description);
+            return UserHistoryInsert(obj.Guid, obj.UserId, obj.Description);
         }
 
         //
@@ -58,12 +54,7 @@ namespace EnterpriseCodeGeneration.Example.Repositories {
         /// obj must not be null; its UserHistoryId selects the row to change.
         /// </summary>
         public int UserHistoryUpdate(UserHistory obj) {
-            int userHistoryId = obj.UserHistoryId;
-            Guid guid = obj.Guid;
-            var userId = obj.UserId;
-            string description = obj.Description;
-
-            return UserHistoryUpdate(userHistoryId, guid, userId, description);
+            return UserHistoryUpdate(obj.UserHistoryId, obj.Guid, obj.UserId, obj.Description);
         }
 
         //

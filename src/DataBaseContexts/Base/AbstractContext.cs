@@ -2,11 +2,6 @@ using Microsoft.Practices.EnterpriseLibrary.Data.Sql;
 
 namespace EnterpriseCodeGeneration.Example.DataBaseContexts.Base
 {
-    #region Using Statements
-
-
-    #endregion Using Statements
-
     /// <summary>
     /// Holds one connection string and creates the Enterprise Library database object on demand.
     /// </summary>

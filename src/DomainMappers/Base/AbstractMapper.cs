@@ -4,10 +4,6 @@ using System.Collections.Generic;
 
 namespace EnterpriseCodeGeneration.Example.DomainMappers.Base
 {
-    #region Using Statements
-
-    #endregion Using Statements
-
     /// <summary>
     /// The AbstractMapper base class for all domain mappers
     /// </summary>

@@ -5,7 +5,7 @@ using EnterpriseCodeGeneration.Example.DomainTypes;
 namespace EnterpriseCodeGeneration.Example.DomainMappers
 {
     /// <summary>
-    /// Maps a row of the Error table to a Error.
+    /// Maps a row of the Error table to an Error.
     /// </summary>
     public class ErrorMapper : AbstractMapper<Error>
     {

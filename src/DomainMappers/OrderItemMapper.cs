@@ -5,7 +5,7 @@ using EnterpriseCodeGeneration.Example.DomainTypes;
 namespace EnterpriseCodeGeneration.Example.DomainMappers
 {
     /// <summary>
-    /// Maps a row of the OrderItem table to a OrderItem.
+    /// Maps a row of the OrderItem table to an OrderItem.
     /// </summary>
     public class OrderItemMapper : AbstractMapper<OrderItem>
     {

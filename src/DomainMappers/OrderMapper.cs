@@ -5,7 +5,7 @@ using EnterpriseCodeGeneration.Example.DomainTypes;
 namespace EnterpriseCodeGeneration.Example.DomainMappers
 {
     /// <summary>
-    /// Maps a row of the Order table to a Order.
+    /// Maps a row of the Order table to an Order.
     /// </summary>
     public class OrderMapper : AbstractMapper<Order>
     {
